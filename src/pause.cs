@@ -26,6 +26,7 @@ public class pause : MonoBehaviour {
 
     public void MainGoMenu()
     {
+        Time.timeScale = 1f;
         Application.LoadLevel("MainMenu");
     }
 }

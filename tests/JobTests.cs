@@ -83,12 +83,15 @@ public class JobTests
     }
 
     [Fact]
-    public void PauseStopsTheTurner()
+    public void PauseStopsTheTurnerAndMainMenuRunsAgain()
     {
         Game.Load("empty 1");
         Assert.EndsWith("turner turned (0.00, 0.00, 0.00)", Game.Run("Pause"));
         Assert.StartsWith("empty 1: pause, pause menu,", Game.Run("wait 1"));
         Assert.EndsWith("turner turned (0.00, 2.00, 0.00)", Game.Run("Resume"));
+        Game.Run("Pause");
+        Assert.StartsWith("MainMenu", Game.Run("MainGoMenu"));
+        AssertBirdRespawns();
     }
 
     [Fact]
